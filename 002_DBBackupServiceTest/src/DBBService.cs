@@ -117,13 +117,13 @@ namespace DBBackupServiceTest
                             MySqlDataReader ss = cmd.ExecuteReader();
                             if (ss.Read())
                             {
-                                // A missing schema returns from the whole method, so later rows
-                                // are not backed up on this run and the settings stream stays
-                                // open.
+                                // A missing schema is logged and skipped; the later rows are
+                                // still backed up.
                                 if (Convert.ToInt32(ss[0].ToString()) < 1)
                                 {
                                     WriteToFile("Database Name: " + CUSTNAME + " Backup Failure");
-                                    return;
+                                    connection.Close();
+                                    continue;
                                 }
                             }
                             ss.Close();
@@ -163,10 +163,10 @@ namespace DBBackupServiceTest
              catch (Exception ex)
             {
                 // Any exception is logged with its stack trace and then stops the service named
-                // "SimpleService".
+                // "SelviZoService".
                 WriteToFile("SelviZo Service Error on: {0} " + ex.Message + ex.StackTrace);
                 //Stop the Service
-                using (ServiceController service = new ServiceController("SimpleService"))
+                using (ServiceController service = new ServiceController("SelviZoService"))
                 {
                     service.Stop();
                 }
@@ -235,7 +235,7 @@ namespace DBBackupServiceTest
                                         {
                                     file.Delete();
                                 }
-                                    WriteToFile("30 days Files Deleted Successfully " + DateTime.Now.ToString("yyyyMMddHHmm", CultureInfo.InvariantCulture));
+                                    WriteToFile("30 Days Files Deleted Successfully " + DateTime.Now.ToString("yyyyMMddHHmm", CultureInfo.InvariantCulture));
                                 }
                             else
                             {
@@ -394,7 +394,7 @@ namespace DBBackupServiceTest
                 WriteToFile("SelviZo Service Error on: {0} " + ex.Message + ex.StackTrace);
 
                 //Stop the Service
-                using (ServiceController service = new ServiceController("SimpleService"))
+                using (ServiceController service = new ServiceController("SelviZoService"))
                 {
                     service.Stop();
                 }

@@ -61,7 +61,6 @@ namespace DBBackupApp.Forms
             txtBckupFileLocation.ResetText();
             dtPicker.Value = System.DateTime.Now;
 
-            string text = dgdataLoad.Columns[0].HeaderText;
             dgdataLoad.DataSource = null;
             dgdataLoad.Rows.Clear();
             dgdataLoad.Columns.Clear();
@@ -308,7 +307,7 @@ namespace DBBackupApp.Forms
                 btnClear.Enabled = true;
                 btnLoad.Enabled = true;
                 loadData();
-                RestartWindowsService("Ask4DBSvc");
+                RestartWindowsService("SelviZoService");
 
             }
             catch (Exception ex)
@@ -327,7 +326,7 @@ namespace DBBackupApp.Forms
 
             try
             {
-                RestartWindowsService("Ask4DBSvc");
+                RestartWindowsService("SelviZoService");
             }
             catch (Exception ex)
             {
@@ -400,9 +399,9 @@ namespace DBBackupApp.Forms
 
         private void frmGeneralSetup_Load(object sender, EventArgs e)
         {
-            loadData();
             rdEvryDay.Checked = true;
             rd15daysago.Checked = true;
+            loadData();
             btnSave.Enabled = true;
             btnLoad.Enabled = true;
         }
@@ -461,12 +460,13 @@ namespace DBBackupApp.Forms
                             {
                                 MessageBox.Show("No Database Available in " + DBNAME + "Database Server", "DatabaseError");
                                 WriteToFile("Database Name: " + CUSTNAME + " Backup Failure");
-                                return;
+                                connection.Close();
+                                continue;
                             }
                         }
                         rdr.Close();
                         connection.Close();
-                        MySqlBackup mb = new MySqlBackup(connectionString1);
+                        mb = new MySqlBackup(connectionString1);
                         mb.ExportInfo.FileName = file;
                         timerRead = new Timer();
                         timerRead.Interval = 100;
