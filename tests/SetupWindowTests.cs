@@ -193,7 +193,7 @@ namespace DBBackup.Tests
                 form.Press("btnClear");
                 Assert.Equal("", form.Find<TextBox>("txtPassword").Text);
                 Assert.Equal("", form.Find<TextBox>("txtBckupFileLocation").Text);
-                Assert.Equal(0, Grid(form).Columns.Count);
+                Assert.Empty(Grid(form).Columns);
                 Assert.InRange(form.Find<DateTimePicker>("dtPicker").Value, DateTime.Now.AddMinutes(-1), DateTime.Now);
             }
         }
