@@ -18,7 +18,8 @@ namespace DBBackup.Tests
         public static readonly string Password = Environment.GetEnvironmentVariable("DBBACKUP_TEST_PASSWORD") ?? "";
         public static readonly string Folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Ask4DBBackup";
         public static readonly string DataXml = Folder + "\\data.xml";
-        public static string Log => File.ReadAllText(Folder + "\\Log.txt");
+        public static readonly string LogFile = Folder + "\\Log.txt";
+        public static string Log => File.ReadAllText(LogFile);
 
         /// <summary>Drops the databases, then makes those given with a company name again, each
         /// holding co_companyprofile and a table "items" with the given number of rows.</summary>
@@ -76,12 +77,11 @@ namespace DBBackup.Tests
             return folder;
         }
 
-        public static string FileLastAccessed(string folder, string name, int daysAgo)
+        public static void FileLastAccessed(string folder, string name, int daysAgo)
         {
             string path = Path.Combine(folder, name);
             File.WriteAllText(path, "");
             File.SetLastAccessTime(path, DateTime.Now.AddDays(-daysAgo));
-            return path;
         }
 
         public static string[] Files(string folder) => Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray();

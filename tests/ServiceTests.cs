@@ -20,7 +20,7 @@ namespace DBBackup.Tests
             string folder = Env.NewFolder();
             Env.FileLastAccessed(folder, "Old202601010000_WELRAREN.zip", 16);
             Env.Settings(folder, "Every Day Backup", "00:00", "15 Days Ago", "dbbtest_a=Alpha Co.");
-            File.AppendAllText(Env.Folder + "\\Log.txt", "an earlier line\n");
+            File.AppendAllText(Env.LogFile, "an earlier line\n");
             var service = new DBBService();
 
             Call(service, "OnStart", new object[] { new string[0] });
@@ -47,7 +47,7 @@ namespace DBBackup.Tests
             Env.Databases(3, "dbbtest_missing", "dbbtest_a=Alpha Co.");
             string folder = Env.NewFolder();
             Env.Settings(folder, "Every Day Backup", "06:30", "15 Days Ago", "dbbtest_missing=Gone Ltd", "dbbtest_a=Alpha Co.");
-            File.WriteAllText(Env.Folder + "\\Log.txt", "");
+            File.WriteAllText(Env.LogFile, "");
 
             new DBBService().Backupreal();
             Assert.Equal("Database Name: Gone_Ltd Backup Failure\n", Env.Log);
@@ -62,7 +62,7 @@ namespace DBBackup.Tests
             Env.Settings(folder, "Weekly Backup", "06:30", "30 Days Ago");
             Env.FileLastAccessed(folder, "Old202601010000_WELRAREN.zip", 31);
             Env.FileLastAccessed(folder, "Young202601010000_WELRAREN.zip", 29);
-            File.WriteAllText(Env.Folder + "\\Log.txt", "");
+            File.WriteAllText(Env.LogFile, "");
             var service = new DBBService();
 
             service.Purging();
@@ -75,7 +75,7 @@ namespace DBBackup.Tests
         public void Timer_tick_empties_the_log_and_schedules_again()
         {
             Env.Settings(Env.NewFolder(), "Weekly Backup", "00:00", "15 Days Ago");
-            File.WriteAllText(Env.Folder + "\\Log.txt", "an earlier line\n");
+            File.WriteAllText(Env.LogFile, "an earlier line\n");
             var service = new DBBService();
 
             Call(service, "SchedularCallback", new object[] { null });
