@@ -215,6 +215,15 @@ namespace DBBackup.Tests
             Assert.Contains("INSERT INTO `items`(`id`,`name`) VALUES(1,'item1'),(2,'item2'),(3,'item3');", Env.DumpInZip(folder, "Alpha_Co"));
             Assert.Single(Env.Files(folder));
             Assert.Matches("^Database Backup Started: .*\nDatabase Name: Gone_Ltd Backup Failure\nDatabase Backup Stopped : .*\nDB Service Scheduled to Run After: ", Env.Log);
+
+            // A server that can't be reached: the error is shown, Backup comes back and data.xml can be saved again.
+            File.WriteAllText(Env.DataXml, File.ReadAllText(Env.DataXml).Replace("<SERVER>localhost<", "<SERVER>nohost.invalid<"));
+            using (var form = Open(out _))
+            {
+                Assert.Equal(new[] { "Unable to connect to any of the specified MySQL hosts." }, form.Press("btnBackup"));
+                Assert.True(form.Find<Button>("btnBackup").Enabled);
+                Env.Settings(folder, "Every Day Backup", "06:30", "15 Days Ago");
+            }
         }
 
         [Fact]
@@ -250,6 +259,15 @@ namespace DBBackup.Tests
                 Assert.Equal(new[] { "30 Days Files Deleted Successfully." }, form.Press("btnPurgingFile"));
                 Assert.Equal(new[] { "Other.zip", "Young202601010000_WELRAREN.zip" }, Env.Files(folder));
                 Assert.Equal(new[] { "No Files Available For 30 Days Slected." }, form.Press("btnPurgingFile"));
+            }
+
+            // A folder that is gone: the error is shown, and data.xml can be saved again.
+            string gone = Path.Combine(folder, "gone");
+            Env.Settings(gone, "Every Day Backup", "06:30", "30 Days Ago");
+            using (var form = Open(out _))
+            {
+                Assert.Contains(gone, Assert.Single(form.Press("btnPurgingFile")));
+                Env.Settings(folder, "Every Day Backup", "06:30", "30 Days Ago");
             }
         }
 

@@ -26,11 +26,8 @@ namespace DBBackupApp.Class
             XmlSerializer xsSubmit = new XmlSerializer(obj.GetType());
 
             // An existing file with this name is overwritten, not appended to.
-            TextWriter twsubmit = new StreamWriter(path);
-            xsSubmit.Serialize(twsubmit, obj);
-            twsubmit.Close();
-            twsubmit.Dispose();
-            twsubmit = null;
+            using (TextWriter twsubmit = new StreamWriter(path))
+                xsSubmit.Serialize(twsubmit, obj);
 
         }
 

@@ -343,11 +343,11 @@ namespace DBBackupApp.Forms
                 {
                     service.Stop();
                 }
-                service.WaitForStatus(ServiceControllerStatus.Stopped);
+                service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
 
                 // now start the service
                 service.Start();
-                service.WaitForStatus(ServiceControllerStatus.Running);
+                service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                 MessageBox.Show("Your Settings Configured Successfully Service Was Restart", "Service Reatart Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
@@ -424,8 +424,9 @@ namespace DBBackupApp.Forms
                 {
                     File.WriteAllText(logfile, string.Empty);
                     XmlSerializer serializer = new XmlSerializer(typeof(FrmInformation));
-                    FileStream myFileStream = new FileStream(xmlPath, FileMode.Open, FileAccess.Read, FileShare.Read);
-                    FrmInformation cust = (FrmInformation)serializer.Deserialize(myFileStream);
+                    FrmInformation cust;
+                    using (FileStream myFileStream = new FileStream(xmlPath, FileMode.Open, FileAccess.Read, FileShare.Read))
+                        cust = (FrmInformation)serializer.Deserialize(myFileStream);
                     WriteToFile("Database Backup Started: " + DateTime.Now);
                     for (int k = 0; k < cust.DT.Rows.Count; k++)
                     {
@@ -468,6 +469,7 @@ namespace DBBackupApp.Forms
                         connection.Close();
                         mb = new MySqlBackup(connectionString1);
                         mb.ExportInfo.FileName = file;
+                        if (timerRead != null) timerRead.Stop();
                         timerRead = new Timer();
                         timerRead.Interval = 100;
                         timerRead.Tick += new EventHandler(timerRead_Tick);
@@ -493,15 +495,16 @@ namespace DBBackupApp.Forms
                     MessageBox.Show("Database Backup Saved Successfully " + DBLOCATIONSAVE + " In this Location", "DB Backup Success Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     WriteToFile("Database Backup Stopped : " + DateTime.Now);
                     NextBackupTime(cust.DBTime);
-                    myFileStream.Close();
-                    myFileStream.Dispose();
-                    myFileStream = null;
-                    btnBackup.Enabled = true;
                 }
             }
-            catch (System.Threading.ThreadInterruptedException ex)
+            catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                if (connection != null) connection.Close();
+                btnBackup.Enabled = true;
             }
         }
 
@@ -537,7 +540,7 @@ namespace DBBackupApp.Forms
         }
         private void timerStop_Tick(object sender, EventArgs e)
         {
-            timerStop.Stop();
+            ((Timer)sender).Stop();
             timerRead.Stop();
         }
         private void WriteToFile(string text)
@@ -551,7 +554,7 @@ namespace DBBackupApp.Forms
             appFolder += "\\Log.txt";
             using (StreamWriter writer = new StreamWriter(appFolder, true))
             {
-                writer.WriteLine(String.Format(text, DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss tt")));
+                writer.WriteLine(text.Replace("{0}", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss tt")));
                 writer.Close();
             }
         }
@@ -561,7 +564,8 @@ namespace DBBackupApp.Forms
         {
             DateTime NextBakupTime = DateTime.MinValue;
             NextBakupTime = Convert.ToDateTime(DateTime.Parse(text));
-            NextBakupTime = NextBakupTime.AddDays(1);
+            if (DateTime.Now > NextBakupTime)
+                NextBakupTime = NextBakupTime.AddDays(1);
             TimeSpan diff = NextBakupTime.Subtract(DateTime.Now);
           
             var xyz = String.Format("{0} day(s) {1} hour(s) {2} minute(s) {3} seconds(s)", diff.Days, diff.Hours, diff.Minutes,diff.Seconds);
@@ -714,10 +718,12 @@ namespace DBBackupApp.Forms
             string xmlPath = appFolder + "\\data.xml";
             if (File.Exists(xmlPath))
             {
-
+              try
+              {
                 XmlSerializer serializer1 = new XmlSerializer(typeof(FrmInformation));
-                FileStream myFileStreampurg = new FileStream(xmlPath, FileMode.Open, FileAccess.Read, FileShare.Read);
-                FrmInformation cust1 = (FrmInformation)serializer1.Deserialize(myFileStreampurg);
+                FrmInformation cust1;
+                using (FileStream myFileStreampurg = new FileStream(xmlPath, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    cust1 = (FrmInformation)serializer1.Deserialize(myFileStreampurg);
                 string[] fileArrays = Directory.GetFiles(cust1.DBLOCATIONSAVE.ToString());
                 if (cust1.PurgingState == "15 Days Ago")
                 {
@@ -808,8 +814,11 @@ namespace DBBackupApp.Forms
                         MessageBox.Show("No Files Available For 90 Days Slected.", "Alert Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
-
-                myFileStreampurg.Close();
+              }
+              catch (Exception ex)
+              {
+                  MessageBox.Show(ex.Message);
+              }
             }
         }
 
