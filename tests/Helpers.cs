@@ -21,6 +21,14 @@ namespace DBBackup.Tests
         public static readonly string LogFile = Folder + "\\Log.txt";
         public static string Log => File.ReadAllText(LogFile);
 
+        /// <summary>Waits up to ten seconds for the log, which the service writes from the thread pool, to match.</summary>
+        public static void WaitForLog(string pattern)
+        {
+            for (int i = 0; i < 200; i++, System.Threading.Thread.Sleep(50))
+                using (var reader = new StreamReader(new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    if (System.Text.RegularExpressions.Regex.IsMatch(reader.ReadToEnd(), pattern)) return;
+        }
+
         /// <summary>Drops the databases, then makes those given with a company name again, each
         /// holding co_companyprofile and a table "items" with the given number of rows.</summary>
         public static void Databases(int rows, params string[] nameAndCompany)
@@ -39,6 +47,15 @@ namespace DBBackup.Tests
                     Sql(connection, "INSERT INTO " + pair[0] + ".items SELECT seq, CONCAT('item', seq) FROM " + pair[0] + ".seq_1_to_" + rows);
                 }
             }
+        }
+
+        /// <summary>Holds a write lock on the table until disposed, so that a dump of it waits.</summary>
+        public static IDisposable Locked(string table)
+        {
+            var connection = new MySqlConnection("SERVER=localhost;UID=root;Pooling=false;PASSWORD=" + Password);
+            connection.Open();
+            Sql(connection, "LOCK TABLES " + table + " WRITE");
+            return connection;
         }
 
         static void Sql(MySqlConnection connection, string text, string name = null)

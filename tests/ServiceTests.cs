@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.ServiceProcess;
+using System.Threading.Tasks;
 using DBBackupServiceTest;
 using Xunit;
 
@@ -23,7 +24,10 @@ namespace DBBackup.Tests
             File.AppendAllText(Env.LogFile, "an earlier line\n");
             var service = new DBBService();
 
-            Call(service, "OnStart", new object[] { new string[0] });
+            // OnStart returns while the dump still waits for a client's lock on the table.
+            using (Env.Locked("dbbtest_a.items"))
+                Assert.True(Task.Run(() => Call(service, "OnStart", new object[] { new string[0] })).Wait(5000));
+            Env.WaitForLog("scheduled to run after");
             Assert.Contains("(1,'item1'),(2,'item2'),(3,'item3')", Env.DumpInZip(folder, "Alpha_Co"));
             Assert.Single(Env.Files(folder));
             Assert.Matches("^SelviZo Service Started.*\nSelviZo Service Mode: Every Day Backup .*\n15 Days Files Deleted Successfully .*\n" +
@@ -34,11 +38,16 @@ namespace DBBackup.Tests
         }
 
         [Fact]
-        public void Start_without_data_xml_asks_for_the_settings()
+        public void Start_without_the_settings_folder_asks_for_the_settings_and_Stop_logs()
         {
-            File.Delete(Env.DataXml);
-            Call(new DBBService(), "OnStart", new object[] { new string[0] });
+            if (Directory.Exists(Env.Folder)) Directory.Delete(Env.Folder, true);
+            var service = new DBBService();
+            Call(service, "OnStart", new object[] { new string[0] });
+            Env.WaitForLog("Plz Load Data");
             Assert.Matches("^SelviZo Service Started.*\nPlz Load Data or Fill the Forms And Save ", Env.Log);
+
+            Call(service, "OnStop");
+            Assert.Matches("\nSelviZo Service Stoped.*\n$", Env.Log);
         }
 
         [Fact]

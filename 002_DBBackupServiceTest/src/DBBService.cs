@@ -53,15 +53,17 @@ namespace DBBackupServiceTest
             string commonPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData); // Telling which application data you need
             string LOGPATH = commonPath + @"\Ask4DBBackup";
             string FILENAME = LOGPATH + @"\Log.txt";
+            Directory.CreateDirectory(LOGPATH);
             File.WriteAllText(FILENAME, string.Empty);
             WriteToFile("SelviZo Service Started{0}");
-            this.ScheduleService();
+            // The first run may back up at once, so it leaves OnStart to the thread pool.
+            ThreadPool.QueueUserWorkItem(state => this.ScheduleService());
         }
 
         protected override void OnStop()
         {
             WriteToFile("SelviZo Service Stoped{0}");
-            this.Schedular.Dispose();
+            this.Schedular?.Dispose();
         }
 
         /// <summary>
@@ -82,9 +84,9 @@ namespace DBBackupServiceTest
 
                         XmlSerializer xml = new XmlSerializer(typeof(FrmInformation));
 
-                        FileStream fs = new FileStream(FILELOCATION, FileMode.Open, FileAccess.Read, FileShare.Read);
-
-                        FrmInformation ce = (FrmInformation)xml.Deserialize(fs);
+                        FrmInformation ce;
+                        using (FileStream fs = new FileStream(FILELOCATION, FileMode.Open, FileAccess.Read, FileShare.Read))
+                            ce = (FrmInformation)xml.Deserialize(fs);
 
                         // Server, user, password and target folder come from the shared settings;
                         // only the database and customer names change from row to row.
@@ -150,9 +152,6 @@ namespace DBBackupServiceTest
                     }
                          }
 
-                        fs.Close();
-                        fs.Dispose();
-                        fs = null;
                     }
                     else
                     {
@@ -170,6 +169,10 @@ namespace DBBackupServiceTest
                 {
                     service.Stop();
                 }
+            }
+            finally
+            {
+                if (connection != null) connection.Close();
             }
         }
 
@@ -197,9 +200,9 @@ namespace DBBackupServiceTest
 
                         XmlSerializer xml = new XmlSerializer(typeof(FrmInformation));
 
-                        FileStream fs = new FileStream(FILELOCATION, FileMode.Open, FileAccess.Read, FileShare.Read);
-
-                        FrmInformation ce = (FrmInformation)xml.Deserialize(fs);
+                        FrmInformation ce;
+                        using (FileStream fs = new FileStream(FILELOCATION, FileMode.Open, FileAccess.Read, FileShare.Read))
+                            ce = (FrmInformation)xml.Deserialize(fs);
                         String[] zipfilepath = Directory.GetFiles(ce.DBLOCATIONSAVE.ToString());
                         DBLOCATIONSAVE = ce.DBLOCATIONSAVE.ToString();
                         PURGINGSTATE = ce.PurgingState.ToString();
@@ -298,9 +301,6 @@ namespace DBBackupServiceTest
                             }
                         }
 
-                        fs.Close();
-                        fs.Dispose();
-                        fs = null;
                     }
                     else
                     {
@@ -326,10 +326,11 @@ namespace DBBackupServiceTest
                         
                         XmlSerializer xml = new XmlSerializer(typeof(FrmInformation));
 
-                        FileStream fs = new FileStream(FILELOCATION, FileMode.Open, FileAccess.Read, FileShare.Read);
+                        FrmInformation ce;
+                        using (FileStream fs = new FileStream(FILELOCATION, FileMode.Open, FileAccess.Read, FileShare.Read))
+                            ce = (FrmInformation)xml.Deserialize(fs);
 
-                        FrmInformation ce = (FrmInformation)xml.Deserialize(fs);
-
+                        Schedular?.Dispose();
                         Schedular = new Timer(new TimerCallback(SchedularCallback));
                         string mode = ce.BackUpTimeState.ToString();
                         WriteToFile("SelviZo Service Mode: " + mode + " {0}");
@@ -380,9 +381,6 @@ namespace DBBackupServiceTest
 
                         //Change the Timer's Due Time.
                         Schedular.Change(dueTime, Timeout.Infinite);
-                        fs.Close();
-                        fs.Dispose();
-                        fs = null;
                     }
                     else
                     {
@@ -417,8 +415,7 @@ namespace DBBackupServiceTest
         }
 
         /// <summary>
-        /// The text is a format string whose {0} becomes the current time; a literal brace anywhere
-        /// else in it makes string.Format throw.
+        /// Each {0} in the text becomes the current time; other braces are written as they are.
         /// </summary>
         private void WriteToFile(string text)
         {
@@ -437,7 +434,7 @@ namespace DBBackupServiceTest
             using (StreamWriter writer = new StreamWriter(path, true))
             {
                 // Time is written as day/month/year in 12-hour form with AM/PM.
-                writer.WriteLine(string.Format(text, DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss tt")));
+                writer.WriteLine(text.Replace("{0}", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss tt")));
                 writer.Close();
             }
         }
