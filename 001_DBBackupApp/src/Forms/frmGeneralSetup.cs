@@ -78,8 +78,8 @@ namespace DBBackupApp.Forms
         {
             try
             {
-                string connectionString = "SERVER=" + txtSrvrName.Text.ToString() + ";UID=" + txtUserId.Text.ToString() + ";" +
-                    "PASSWORD=" + txtPassword.Text.ToString() + ";";
+                string connectionString = "SERVER=" + txtSrvrName.Text + ";UID=" + txtUserId.Text + ";" +
+                    "PASSWORD=" + txtPassword.Text + ";";
 
                 connection = new MySqlConnection(connectionString);
                 MySqlCommand objCommand = connection.CreateCommand();
@@ -150,9 +150,9 @@ namespace DBBackupApp.Forms
                     dtFinal.Rows[i]["Id"] = i + 1;
                 }
 
-                DataTable[] Tables1 = new DataTable[] { dtFinalResult, dtFinal };
+                DataTable[] tables = new DataTable[] { dtFinalResult, dtFinal };
 
-                DataTable mergedAllById = DBBackupApp.Class.MergeMethod.MergeAll(Tables1, "Id");
+                DataTable mergedAllById = DBBackupApp.Class.MergeMethod.MergeAll(tables, "Id");
                 dgdataLoad.DataSource = mergedAllById;
 
                 //Adding New CheckBox Column
@@ -188,7 +188,7 @@ namespace DBBackupApp.Forms
             {
                 switch (ex.Number)
                 {
-                    case 1042:
+                    case (int)MySqlErrorCode.UnableToConnectToHost:
                         MessageBox.Show("Please Enter Valid Server Name", "Server Name Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                     case 0:
@@ -254,9 +254,9 @@ namespace DBBackupApp.Forms
             try
             {
                 FrmInformation objfrm = new FrmInformation();
-                objfrm.SERVER = txtSrvrName.Text.ToString();
-                objfrm.UID = txtUserId.Text.ToString();
-                objfrm.PASSWORD = txtPassword.Text.ToString();
+                objfrm.SERVER = txtSrvrName.Text;
+                objfrm.UID = txtUserId.Text;
+                objfrm.PASSWORD = txtPassword.Text;
                 DataTable table = (DataTable)dgdataLoad.DataSource;
                 DataTable dt = table.Clone();
 
@@ -268,7 +268,7 @@ namespace DBBackupApp.Forms
                     dt.ImportRow(row);
 
                 objfrm.DT = dt;
-                objfrm.DBLOCATIONSAVE = txtBckupFileLocation.Text.ToString();
+                objfrm.DBLOCATIONSAVE = txtBckupFileLocation.Text;
                 foreach (Control c in pnlOptionBackup.Controls)
                 {
                     if (c is RadioButton)
@@ -416,7 +416,7 @@ namespace DBBackupApp.Forms
         {
             try
             {
-                string appFolder = appFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Ask4DBBackup";
+                string appFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Ask4DBBackup";
                 string logfile;
                 string xmlPath = appFolder + "\\data.xml";
                 logfile = appFolder + "\\Log.txt";
@@ -440,7 +440,7 @@ namespace DBBackupApp.Forms
                         DBLOCATIONSAVE = cust.DBLOCATIONSAVE.ToString();
                         CUSTNAME = CUSTNAME.Replace(".", "");
                         CUSTNAME = CUSTNAME.Replace(" ", "_");
-                        lblDbName.Text = "Now Backup Database is:- " + CUSTNAME.ToString();
+                        lblDbName.Text = "Now Backup Database is:- " + CUSTNAME;
                         lblDbName.Update();
                         file = DBLOCATIONSAVE + "\\" + CUSTNAME + DateTime.Now.ToString("yyyyMMddHHmm", CultureInfo.InvariantCulture) + "_WELRAREN.sql";
                         string connectionString1 = "SERVER=" + SERVER + ";DATABASE=" + DBNAME + ";UID=" + UID + ";" +
@@ -525,7 +525,7 @@ namespace DBBackupApp.Forms
         private void timerRead_Tick(object sender, EventArgs e)
         {
             pgbarbackup.Value = PercentageComplete;
-            lblDbName.Text = "Now Backup Database is:- " + CUSTNAME.ToString();
+            lblDbName.Text = "Now Backup Database is:- " + CUSTNAME;
         }
         public void CancelBackup()
         {
@@ -562,15 +562,14 @@ namespace DBBackupApp.Forms
         /**** Function To schedule Database Backup Time********/
         private void NextBackupTime(string text)
         {
-            DateTime NextBakupTime = DateTime.MinValue;
-            NextBakupTime = Convert.ToDateTime(DateTime.Parse(text));
+            DateTime NextBakupTime = DateTime.Parse(text);
             if (DateTime.Now > NextBakupTime)
                 NextBakupTime = NextBakupTime.AddDays(1);
             TimeSpan diff = NextBakupTime.Subtract(DateTime.Now);
           
-            var xyz = String.Format("{0} day(s) {1} hour(s) {2} minute(s) {3} seconds(s)", diff.Days, diff.Hours, diff.Minutes,diff.Seconds);
+            var schedule = String.Format("{0} day(s) {1} hour(s) {2} minute(s) {3} seconds(s)", diff.Days, diff.Hours, diff.Minutes,diff.Seconds);
 
-            WriteToFile("DB Service Scheduled to Run After: " + xyz);
+            WriteToFile("DB Service Scheduled to Run After: " + schedule);
             
         }
 
@@ -599,7 +598,7 @@ namespace DBBackupApp.Forms
 
         public void loadData()
         {
-            string appFolder = appFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Ask4DBBackup";
+            string appFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Ask4DBBackup";
             string xmlPath = appFolder + "\\data.xml";
             if (File.Exists(xmlPath))
             {
@@ -684,8 +683,6 @@ namespace DBBackupApp.Forms
                 }
 
                 myFileStream.Close();
-                myFileStream.Dispose();
-                myFileStream = null;
             }
             else
             {
@@ -714,26 +711,25 @@ namespace DBBackupApp.Forms
         }
         private void btnPurgingFile_Click(object sender, EventArgs e)
         {
-            string appFolder = appFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Ask4DBBackup";
+            string appFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Ask4DBBackup";
             string xmlPath = appFolder + "\\data.xml";
             if (File.Exists(xmlPath))
             {
               try
               {
-                XmlSerializer serializer1 = new XmlSerializer(typeof(FrmInformation));
-                FrmInformation cust1;
-                using (FileStream myFileStreampurg = new FileStream(xmlPath, FileMode.Open, FileAccess.Read, FileShare.Read))
-                    cust1 = (FrmInformation)serializer1.Deserialize(myFileStreampurg);
-                string[] fileArrays = Directory.GetFiles(cust1.DBLOCATIONSAVE.ToString());
-                if (cust1.PurgingState == "15 Days Ago")
+                XmlSerializer serializer = new XmlSerializer(typeof(FrmInformation));
+                FrmInformation cust;
+                using (FileStream myFileStream = new FileStream(xmlPath, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    cust = (FrmInformation)serializer.Deserialize(myFileStream);
+                string[] fileArrays = Directory.GetFiles(cust.DBLOCATIONSAVE.ToString());
+                if (cust.PurgingState == "15 Days Ago")
                 {
-                    List<FileInfo> files = Directory.GetFiles(cust1.DBLOCATIONSAVE.ToString(), "*_WELRAREN.zip").Select(str => new FileInfo(str)).Where(file => file.LastAccessTime < DateTime.Now.AddDays(-15)).ToList();
+                    List<FileInfo> files = Directory.GetFiles(cust.DBLOCATIONSAVE.ToString(), "*_WELRAREN.zip").Select(str => new FileInfo(str)).Where(file => file.LastAccessTime < DateTime.Now.AddDays(-15)).ToList();
                     if (files.Count != 0)
                     {
                         foreach (FileInfo file in files)
                         {
-                            FileInfo fileInfo = file;
-                            fileInfo.Delete();
+                            file.Delete();
                         }
                         MessageBox.Show("15 Days Files Deleted Successfully.", "Information Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -743,15 +739,14 @@ namespace DBBackupApp.Forms
                     }
                 }
 
-                if (cust1.PurgingState == "30 Days Ago")
+                if (cust.PurgingState == "30 Days Ago")
                 {
-                    List<FileInfo> files = Directory.GetFiles(cust1.DBLOCATIONSAVE.ToString(), "*_WELRAREN.zip").Select(str => new FileInfo(str)).Where(file => file.LastAccessTime < DateTime.Now.AddDays(-30)).ToList();
+                    List<FileInfo> files = Directory.GetFiles(cust.DBLOCATIONSAVE.ToString(), "*_WELRAREN.zip").Select(str => new FileInfo(str)).Where(file => file.LastAccessTime < DateTime.Now.AddDays(-30)).ToList();
                     if (files.Count != 0)
                     {
                         foreach (FileInfo file in files)
                         {
-                            FileInfo fileInfo = file;
-                            fileInfo.Delete();
+                            file.Delete();
                         }
                         MessageBox.Show("30 Days Files Deleted Successfully.", "Information Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -761,15 +756,14 @@ namespace DBBackupApp.Forms
                     }
                 }
 
-                if (cust1.PurgingState == "45 Days Ago")
+                if (cust.PurgingState == "45 Days Ago")
                 {
-                    List<FileInfo> files = Directory.GetFiles(cust1.DBLOCATIONSAVE.ToString(), "*_WELRAREN.zip").Select(str => new FileInfo(str)).Where(file => file.LastAccessTime < DateTime.Now.AddDays(-45)).ToList();
+                    List<FileInfo> files = Directory.GetFiles(cust.DBLOCATIONSAVE.ToString(), "*_WELRAREN.zip").Select(str => new FileInfo(str)).Where(file => file.LastAccessTime < DateTime.Now.AddDays(-45)).ToList();
                     if (files.Count != 0)
                     {
                         foreach (FileInfo file in files)
                         {
-                            FileInfo fileInfo = file;
-                            fileInfo.Delete();
+                            file.Delete();
                         }
                         MessageBox.Show("45 Days Files Deleted Successfully.", "Information Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -779,15 +773,14 @@ namespace DBBackupApp.Forms
                     }
                 }
 
-                if (cust1.PurgingState == "60 Days Ago")
+                if (cust.PurgingState == "60 Days Ago")
                 {
-                    List<FileInfo> files = Directory.GetFiles(cust1.DBLOCATIONSAVE.ToString(), "*_WELRAREN.zip").Select(str => new FileInfo(str)).Where(file => file.LastAccessTime < DateTime.Now.AddDays(-60)).ToList();
+                    List<FileInfo> files = Directory.GetFiles(cust.DBLOCATIONSAVE.ToString(), "*_WELRAREN.zip").Select(str => new FileInfo(str)).Where(file => file.LastAccessTime < DateTime.Now.AddDays(-60)).ToList();
                     if (files.Count != 0)
                     {
                         foreach (FileInfo file in files)
                         {
-                            FileInfo fileInfo = file;
-                            fileInfo.Delete();
+                            file.Delete();
                         }
                         MessageBox.Show("60 Days Files Deleted Successfully.", "Information Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -797,15 +790,14 @@ namespace DBBackupApp.Forms
                     }
                 }
 
-                if (cust1.PurgingState == "90 Days Ago")
+                if (cust.PurgingState == "90 Days Ago")
                 {
-                    List<FileInfo> files = Directory.GetFiles(cust1.DBLOCATIONSAVE.ToString(), "*_WELRAREN.zip").Select(str => new FileInfo(str)).Where(file => file.LastAccessTime < DateTime.Now.AddDays(-90)).ToList();
+                    List<FileInfo> files = Directory.GetFiles(cust.DBLOCATIONSAVE.ToString(), "*_WELRAREN.zip").Select(str => new FileInfo(str)).Where(file => file.LastAccessTime < DateTime.Now.AddDays(-90)).ToList();
                     if (files.Count != 0)
                     {
                         foreach (FileInfo file in files)
                         {
-                            FileInfo fileInfo = file;
-                            fileInfo.Delete();
+                            file.Delete();
                         }
                         MessageBox.Show("90 Days Files Deleted Successfully.", "Information Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
