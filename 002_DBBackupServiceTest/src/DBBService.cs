@@ -116,27 +116,27 @@ namespace DBBackupServiceTest
                             cmd.CommandText = "SELECT count(*) FROM INFORMATION_SCHEMA.SCHEMATA WHERE schema_name=@schemaName;";
                             cmd.Parameters.AddWithValue("@schemaName", DBNAME);
                             connection.Open();
-                            MySqlDataReader ss = cmd.ExecuteReader();
-                            if (ss.Read())
+                            MySqlDataReader rdr = cmd.ExecuteReader();
+                            if (rdr.Read())
                             {
                                 // A missing schema is logged and skipped; the later rows are
                                 // still backed up.
-                                if (Convert.ToInt32(ss[0].ToString()) < 1)
+                                if (Convert.ToInt32(rdr[0].ToString()) < 1)
                                 {
                                     WriteToFile("Database Name: " + CUSTNAME + " Backup Failure");
                                     connection.Close();
                                     continue;
                                 }
                             }
-                            ss.Close();
+                            rdr.Close();
                             connection.Close();
 
                             MySqlBackup mb = new MySqlBackup(constr);
                             mb.ExportInfo.FileName = file;
                             mb.Export();
 
-                    // The zip and entry names read the clock again; if the minute turns between
-                    // them and line 86, the names differ from the .sql file name.
+                    // The zip and entry names read the clock again; if the minute turns after the
+                    // .sql file is named, the names differ from the .sql file name.
                     string ZIPLOCATION = DBLOCATIONSAVE + "\\"+ CUSTNAME +  DateTime.Now.ToString("yyyyMMddHHmm", CultureInfo.InvariantCulture) + "_WELRAREN.zip";
                     string entryNameInZip = CUSTNAME + DateTime.Now.ToString("yyyyMMddHHmm", CultureInfo.InvariantCulture) + "_WELRAREN.sql";
                     // Update mode creates the zip if it is absent and adds to it if a zip with the
@@ -345,7 +345,7 @@ namespace DBBackupServiceTest
                           dailytime = ce.DBTime.ToString();
                           // DBTime has no date part, so parsing gives that time today; e.g.
                           // "02:00" at 10:00 is already past, so the next run is 02:00 tomorrow.
-                          scheduledTime = Convert.ToDateTime(DateTime.Parse(dailytime));
+                          scheduledTime = DateTime.Parse(dailytime);
                           if (DateTime.Now > scheduledTime)
                             {
                                 //If Scheduled Time is passed set Schedule for the next day.                               
@@ -359,7 +359,7 @@ namespace DBBackupServiceTest
                             //Get the Scheduled Time from the saved settings.
 
                             dailytime = ce.DBTime.ToString();
-                            scheduledTime = Convert.ToDateTime(DateTime.Parse(dailytime));
+                            scheduledTime = DateTime.Parse(dailytime);
                             // Weekly mode also starts from today's date, so a run counts as passed
                             // on any day after the set time, not on a fixed weekday.
                             if (DateTime.Now > scheduledTime)
